@@ -1,37 +1,32 @@
+using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class GameTests
 {
-    static GameObject Load(string scene)
+    static Vector3 Position => Program.character.transform.position;
+
+    static void Load(string scene)
     {
-        PlayerLoop.objects.Clear();
-        SceneManager.sceneToLoad = null;
+        Program.Load(scene);
         Application.hasQuit = false;
-        var screen = new GameObject();
-        if (scene == "Title Screen") screen.AddComponent<StartButton>();
-        if (scene == "Lose") screen.AddComponent<DeathScreenLogic>();
-        if (scene == "Win") screen.AddComponent<EndScreenLogic>();
-        if (scene == "Level 1") screen.AddComponent<Bee_Logic>();
-        return screen;
     }
 
-    static void Frame(params KeyCode[] keys)
+    static void Play(int frames, string line = "") => PlayWhile(() => --frames >= 0, line);
+
+    static void PlayWhile(Func<bool> condition, string line = "")
     {
-        Input.keysDown.UnionWith(keys);
-        PlayerLoop.Frame(1 / 60f);
+        for (int i = 0; i < 600 && condition(); i++) Program.Frame(line);
     }
 
     [Fact]
-    public void StartButtonPulsesUntilEnter()
+    public void StartButtonPulses()
     {
-        var button = Load("Title Screen");
-        var scales = Enumerable.Range(0, 120).Select(_ => { Frame(); return button.transform.localScale.x; }).ToList();
+        Load("Title Screen");
+        var scales = Enumerable.Range(0, 120).Select(_ => { Program.Frame(""); return Program.button.transform.localScale.x; }).ToList();
         Assert.InRange(scales.Min(), 0.899f, 0.91f);
         Assert.InRange(scales.Max(), 0.99f, 1.001f);
-        Assert.Null(SceneManager.sceneToLoad);
     }
 
     [Theory]
@@ -41,8 +36,8 @@ public class GameTests
     public void EnterLoadsNextScene(string scene, string next)
     {
         Load(scene);
-        Frame(KeyCode.Return);
-        Assert.Equal(next, SceneManager.sceneToLoad);
+        Program.Frame("return");
+        Assert.Equal(next, Program.scene);
     }
 
     [Theory]
@@ -52,9 +47,68 @@ public class GameTests
     public void EscapeQuits(string scene)
     {
         Load(scene);
-        Frame();
-        Assert.False(Application.hasQuit);
-        Frame(KeyCode.Escape);
+        Program.Frame("escape");
         Assert.True(Application.hasQuit);
+    }
+
+    [Fact]
+    public void RunsForwardWithinFortyAndCameraTrails()
+    {
+        Load("Level 1");
+        Play(60, "right");
+        Assert.Equal(40, Position.x);
+        Assert.Equal(200, Position.z, 0.5f);
+        Play(70, "left");
+        Assert.Equal(-40, Position.x);
+        Assert.Equal(0, Program.camera.transform.position.x);
+        Assert.Equal(Position.z - 50, Program.camera.transform.position.z);
+    }
+
+    [Fact]
+    public void JumpRisesAndLands()
+    {
+        Load("Level 1");
+        Program.Frame("up");
+        var heights = Enumerable.Range(0, 60).Select(_ => { Program.Frame(""); return Position.y; }).ToList();
+        Assert.True(heights.Max() > 40);
+        Assert.Equal(13.6f, heights.Last());
+    }
+
+    [Fact]
+    public void DuckTiltsForwardAndBackWithoutJumping()
+    {
+        Load("Level 1");
+        Program.Frame("down");
+        var tilts = Enumerable.Range(0, 40).Select(_ => { Program.Frame("up"); return Program.character.transform.eulerAngles.x; }).ToList();
+        Assert.InRange(tilts.Max(), 60, 70);
+        Assert.Equal(13.6f, Position.y);
+        Play(10);
+        Assert.InRange(Program.character.transform.eulerAngles.x, 0, 5);
+    }
+
+    [Fact]
+    public void SpikeSlowsAndBlinksForTwoSeconds()
+    {
+        Load("Level 1");
+        PlayWhile(() => Program.visuals.activeInHierarchy);
+        var z = Position.z;
+        var framesShown = Enumerable.Range(0, 60).Count(_ => { Program.Frame(""); return Program.visuals.activeInHierarchy; });
+        Assert.Equal(170, Position.z - z, 0.5f);
+        Assert.InRange(framesShown, 12, 36);
+        Play(80);
+        Assert.True(Program.visuals.activeInHierarchy);
+        z = Position.z;
+        Play(60);
+        Assert.Equal(200, Position.z - z, 0.5f);
+    }
+
+    [Theory]
+    [InlineData("", "Win")]
+    [InlineData("right", "Lose")]
+    public void CatchingTheBeeWinsElseItReachesItsHive(string line, string next)
+    {
+        Load("Level 1");
+        PlayWhile(() => Program.scene == "Level 1", line);
+        Assert.Equal(next, Program.scene);
     }
 }

@@ -49,7 +49,6 @@ public class GameObject
     }
 }
 
-// a trigger box: half extents around its object's position
 public class Collider
 {
     public string tag;
@@ -100,7 +99,6 @@ public static class Time
 
 public enum KeyCode { Return, Escape }
 
-// answers what the host set: axes held, and keys pressed on this frame only
 public static class Input
 {
     public static Dictionary<string, float> axes = new();
@@ -115,7 +113,7 @@ public static class Application
     public static void Quit() => hasQuit = true;
 }
 
-// the engine's part: Start, FixedUpdate 50 times a second with trigger checks, Update, coroutines, LateUpdate
+// runs one frame over the objects loaded, in Unity's order
 public static class PlayerLoop
 {
     public static List<GameObject> objects = new();
@@ -128,11 +126,7 @@ public static class PlayerLoop
         Time.deltaTime = deltaTime;
         Time.time += deltaTime;
         var behaviours = objects.SelectMany(o => o.behaviours).ToList();
-        foreach (var behaviour in behaviours.Where(b => !b.started))
-        {
-            behaviour.started = true;
-            Send(behaviour, "Start");
-        }
+        behaviours.Where(b => !b.started).ToList().ForEach(b => { b.started = true; Send(b, "Start"); });
         for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f)
         {
             behaviours.ForEach(b => Send(b, "FixedUpdate"));
