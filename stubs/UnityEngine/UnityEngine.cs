@@ -127,10 +127,10 @@ public static class PlayerLoop
         Time.time += deltaTime;
         var behaviours = objects.SelectMany(o => o.behaviours).ToList();
         behaviours.Where(b => !b.started).ToList().ForEach(b => { b.started = true; Send(b, "Start"); });
+        var boxes = objects.Where(o => o.collider != null).ToList();
         for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f)
         {
             behaviours.ForEach(b => Send(b, "FixedUpdate"));
-            var boxes = objects.Where(o => o.collider != null).ToList();
             foreach (var a in boxes)
                 foreach (var b in boxes.Where(b => b != a))
                     if (!Overlap(a, b)) touching.Remove((a, b));
